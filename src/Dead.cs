@@ -33,6 +33,7 @@ public class Dead : MonoBehaviour {
 	void OnTriggerEnter(Collider theCollider){
 		if(theCollider.tag == "Tyrant"){
 			isCollide = true;
+			timerStart = true;
 			Tyrant.animation.Stop();
 			Debug.Log("Collided!");}
 	}

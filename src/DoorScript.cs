@@ -36,6 +36,7 @@ public class DoorScript : MonoBehaviour {
 	
 	void OnGUI(){
 		if(drawGUI == true){
+			GUI.Label(new Rect(Screen.width * 0.55f - 51, Screen.height * 0.6f, 225, 22), "Press E");
 		}
 	}
 	
