@@ -14,13 +14,16 @@ public class Dead : MonoBehaviour {
 	
 	/// <summary>
 	/// After the 3-second timer runs out, the breathing overlay is cleared and the death texture
-	/// shows from then on.
+	/// shows from then on; the scream plays once, as it first shows.
 	/// </summary>
 	void Update () {
 
 		if(timerStart == true){
 			timer -= Time.deltaTime;
 			if(timer <= 0){
+				if(guiDisplay == false){
+					AudioSource.PlayClipAtPoint(screamSound,transform.position);
+				}
 				guiDisplay = true;
 				isCollide = false;
 			}
@@ -34,23 +37,22 @@ public class Dead : MonoBehaviour {
 		if(theCollider.tag == "Tyrant"){
 			isCollide = true;
 			timerStart = true;
+			AudioSource.PlayClipAtPoint(breathSound,transform.position);
 			Tyrant.animation.Stop();
 			Debug.Log("Collided!");}
 	}
 	
 	/// <summary>
-	/// PlayClipAtPoint runs on every OnGUI pass while a flag holds, so the clips stack up rather
-	/// than playing once.
+	/// Draws the overlays only: OnGUI runs on every GUI pass, so their clips play where each
+	/// overlay starts.
 	/// </summary>
 	void OnGUI(){
 		if(guiDisplay == true){
 			GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), aTexture);
-			AudioSource.PlayClipAtPoint(screamSound,transform.position);
 		}
 		
 		if(isCollide == true){
 			GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), bTexture);
-			AudioSource.PlayClipAtPoint(breathSound,transform.position);
 		}
 	}
 }

@@ -102,14 +102,15 @@ public class PlayerRayCast : MonoBehaviour
 			}
 		}
 		
-		// Closing the inspected object happens before the raycast, so the same E press that closes
-		// it cannot reopen it in this frame unless the ray also hits an Objects tag, where
-		// objectDisplay is already false again.
+		// Closing the inspected object happens before the raycast; objectClosed keeps the same E
+		// press from reopening it in this frame when the ray still hits the object.
+		bool objectClosed = false;
 		if (Input.GetKeyDown (KeyCode.E))
 		{
 			if (objectDisplay == true)
 			{
 				objectDisplay = false;
+				objectClosed = true;
 			}
 		}
 		
@@ -122,7 +123,7 @@ public class PlayerRayCast : MonoBehaviour
 		{
 			// Sensitivity is lowered only while both axes are at least 2, so it bottoms out at 1;
 			// X is changed on the player and Y on the main camera.
-			if(player.GetComponent<MouseLook>().sensitivityX >= 2 && player.GetComponent<MouseLook>().sensitivityY >= 2)
+			if(player.GetComponent<MouseLook>().sensitivityX >= 2 && maincam.GetComponent<MouseLook>().sensitivityY >= 2)
 			{
 				player.GetComponent<MouseLook>().sensitivityX -= 1.0f;
 				maincam.GetComponent<MouseLook>().sensitivityY -= 1.0f;
@@ -134,7 +135,7 @@ public class PlayerRayCast : MonoBehaviour
 		else if(Input.GetKeyDown(KeyCode.F2))
 		{
 			// Raised only while both axes are at most 15, so the ceiling is 16.
-			if(player.GetComponent<MouseLook>().sensitivityX <= 15 && player.GetComponent<MouseLook>().sensitivityY <= 15)
+			if(player.GetComponent<MouseLook>().sensitivityX <= 15 && maincam.GetComponent<MouseLook>().sensitivityY <= 15)
 			{
 				player.GetComponent<MouseLook>().sensitivityX += 1.0f;
 				maincam.GetComponent<MouseLook>().sensitivityY += 1.0f;
@@ -386,8 +387,8 @@ public class PlayerRayCast : MonoBehaviour
 				if (hit.collider.tag == "Objects") 
 				{
 					// Takes the object's main texture for the full-screen inspect view; it is
-					// ignored while a view is already open.
-					if (objectDisplay == false) 
+					// ignored while a view is already open or was closed by this press.
+					if (objectDisplay == false && objectClosed == false) 
 					{
 						objectTexture = hit.collider.gameObject.renderer.material.mainTexture;
 						objectDisplay = true;

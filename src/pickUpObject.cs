@@ -38,15 +38,16 @@ public class pickUpObject : MonoBehaviour
 			}
 			
 			lockObj = true;
-			// If the first frame hit nothing, distance stays at its last value and collideObj may
-			// be null.
+			// If the first frame hit nothing, distance stays at its last value and collideObj is
+			// null, so nothing is moved.
 			posObj = ray.origin + distance*ray.direction;
 			
-			// Accessing transform on a null collideObj would throw NullReferenceException, which
-			// this UnityException catch does not handle.
 			try
 			{
-				collideObj.transform.position = new Vector3(posObj.x, posObj.y, posObj.z);
+				if( collideObj != null )
+				{
+					collideObj.transform.position = new Vector3(posObj.x, posObj.y, posObj.z);
+				}
 			}
 			catch(UnityException)
 			{

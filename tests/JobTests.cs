@@ -137,6 +137,8 @@ public class JobTests {
 	[Fact]
 	public void Job08_InspectAnObject(){
 		Assert.Contains("[photoTexture] | Press E Again", LastScreen(Play("Scene1", "look photo", "E")));
+		// The press that closes the view does not open it again while the ray still hits the object.
+		Assert.DoesNotContain("photoTexture", LastScreen(Then("", "E")));
 		Assert.Contains("Press E Again", LastScreen(Then("", "E")));
 		Assert.DoesNotContain("photoTexture", LastScreen(Then("look tyrant", "E")));
 	}
@@ -267,7 +269,8 @@ public class JobTests {
 		float touch = At(output, "[breathTexture]");
 		Assert.Equal(touch, At(output, "tyrant stops its animation"));
 		Assert.InRange(At(output, "[deathTexture]") - touch, 2.95, 3.05);
-		Assert.Contains("clip deathScream", output);
+		Assert.Single(Lines(output, "clip breath"));
+		Assert.Single(Lines(output, "clip deathScream"));
 		Assert.DoesNotContain("breathTexture", LastScreen(output));
 	}
 
@@ -313,7 +316,7 @@ public class JobTests {
 	[Fact]
 	public void Job20_DragAnObject(){
 		Play("Scene1", "Mouse0");
-		Assert.Contains("NullReferenceException", Then(""));
+		Assert.DoesNotContain("NullReferenceException", Then(""));
 		Then("look photo");
 		Transform camera = Get<Transform>("camera");
 		RaycastHit hit;
