@@ -46,7 +46,7 @@ public class pickUpObject : MonoBehaviour
 			{
 				if( collideObj != null )
 				{
-					collideObj.transform.position = new Vector3(posObj.x, posObj.y, posObj.z);
+					collideObj.transform.position = posObj;
 				}
 			}
 			catch(UnityException)
