@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/JOBS.md, each started as a player starts it: a level as the example
+/// One test a job of the game, each started as a player starts it: a level as the example
 /// builds it, and typed lines as the example reads them.
 /// </summary>
 public class JobTests {
@@ -52,7 +52,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job01_MainMenuButtons(){
+	public void MainMenuButtons(){
 		foreach(string button in new[] { "NewGame", "Controls", "Credits" }){
 			Play("MainMenu", "click " + button);
 			Assert.Equal(button == "NewGame" ? "Loading" : button, Engine.level);
@@ -62,7 +62,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job02_ControlsAndCreditsScreens(){
+	public void ControlsAndCreditsScreens(){
 		foreach(string level in new[] { "Controls", "Credits" }){
 			string output = Play(level, "", "Escape");
 			Assert.Contains("screen: [" + level.ToLower() + "Texture]", output);
@@ -71,7 +71,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job03_LoadingScreens(){
+	public void LoadingScreens(){
 		string output = Play("Loading", "wait 8");
 		Assert.Contains("screen: [loadingTexture]", output);
 		Assert.InRange(At(output, "load level Scene1"), 6.95, 7.05);
@@ -80,13 +80,13 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job04_UsePrompt(){
+	public void UsePrompt(){
 		Assert.Contains("[useTexture] | Press E", LastScreen(Play("Scene1", "look key1")));
 		Assert.DoesNotContain("Press E", LastScreen(Then("look tyrant")));
 	}
 
 	[Fact]
-	public void Job05_KeysAndTheTyrantJumpScare(){
+	public void KeysAndTheTyrantJumpScare(){
 		string output = Play("Scene1", "look key1", "E", "wait 3.9");
 		Assert.True(Get<PlayerScript>("player").haveKey1);
 		Assert.Contains("clip keyPickUp", output);
@@ -103,7 +103,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job06_Doors(){
+	public void Doors(){
 		string output = Play("Scene1", "look door1", "E", "", "E");
 		Assert.Contains("door1 plays openDoorAnim", output);
 		Assert.Contains("clip doorOpen", output);
@@ -121,7 +121,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job07_CabinetDoorsAndDrawers(){
+	public void CabinetDoorsAndDrawers(){
 		Play("Scene1");
 		foreach((string name, string animation) in new[] { ("cabinetDoor1", "CabinetDoor1"), ("cabinetDoor2", "CabinetDoor2"), ("drawer1", "Drawer"), ("drawer2", "Drawer2") }){
 			string output = Then("look " + name, "E", "", "E");
@@ -135,7 +135,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job08_InspectAnObject(){
+	public void InspectAnObject(){
 		Assert.Contains("[photoTexture] | Press E Again", LastScreen(Play("Scene1", "look photo", "E")));
 		// The press that closes the view does not open it again while the ray still hits the object.
 		Assert.DoesNotContain("photoTexture", LastScreen(Then("", "E")));
@@ -144,7 +144,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job09_KeyCardsAndGateRadios(){
+	public void KeyCardsAndGateRadios(){
 		string output = Play("Scene2", "look gateRadio1", "E");
 		Assert.Contains("clip keyCardRequired", output);
 		Assert.DoesNotContain("RailUp1", output);
@@ -161,7 +161,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job09_GateRadioWithoutCardRequirement(){
+	public void GateRadioWithoutCardRequirement(){
 		Play("Scene2");
 		Get<RadioGateScript>("gateRadio2").keyCardRequired = false;
 		string output = Then("look gateRadio2", "E", "");
@@ -170,7 +170,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job10_RadioSpeaker(){
+	public void UseTheRadioSpeaker(){
 		Assert.Single(Lines(Play("Scene2", "look radio", "E", "", "E", "wait 3.9", "E"), "clip radioVoice"));
 		string output = Then("wait 0.2", "E");
 		Assert.Equal(4, Lines(output, "clip radioButton").Length);
@@ -181,7 +181,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job11_PauseMenu(){
+	public void PauseMenu(){
 		Assert.Contains("[pauseMenuTexture]", LastScreen(Play("Scene1", "F3")));
 		// The key closes it after the frame's OnGUI has drawn it.
 		Assert.DoesNotContain("pauseMenuTexture", LastScreen(Then("N", "")));
@@ -192,7 +192,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job12_MouseSensitivity(){
+	public void MouseSensitivity(){
 		string output = Play("Scene1", "F2");
 		MouseLook look = Get<MouseLook>("player");
 		Assert.Equal(6, look.sensitivityX);
@@ -211,7 +211,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job13_Flashlight(){
+	public void SwitchAndChargeTheFlashlight(){
 		Play("Scene1", "wait 0.1", "Mouse0");
 		Flashlight flashlight = Get<Flashlight>("player");
 		Assert.Equal(15, Get<Light>("FL1").range);
@@ -235,13 +235,13 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job14_Footsteps(){
+	public void FootstepVolume(){
 		string output = Play("Scene1", "W", "", "D", "Space");
 		Assert.Equal(new[] { "0", "1", "0", "1", "0" }, Lines(output, "player volume").Select(line => line.Split(' ').Last()));
 	}
 
 	[Fact]
-	public void Job15_TriggerDoor(){
+	public void TriggerDoor(){
 		string output = Play("Scene1", "go doorTrigger", "E", "", "E");
 		Assert.Contains("Press E", LastScreen(output));
 		Assert.Contains("triggerDoor plays openDoorAnim", output);
@@ -252,7 +252,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job16_TriggerScares(){
+	public void TriggerScares(){
 		Assert.Contains("[scareTexture]", LastScreen(Play("Scene1", "go scareTrigger", "wait 0.15")));
 		Assert.DoesNotContain("scareTexture", LastScreen(Then("wait 0.1")));
 		string output = Then("go soundTrigger", "go shadowTrigger", "go scareTrigger", "go soundTrigger", "go shadowTrigger");
@@ -263,7 +263,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job17_TyrantChaseAndDeath(){
+	public void TyrantChaseAndDeath(){
 		string output = Play("Scene2", "wait 8");
 		Assert.InRange(At(output, "tyrant plays run"), 1.95, 2.05);
 		float touch = At(output, "[breathTexture]");
@@ -275,7 +275,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job18_LevelTriggers(){
+	public void LevelTriggers(){
 		Play("Scene1");
 		EndScript.End = false;
 		Then("go endTrigger");
@@ -288,7 +288,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job19_Endings(){
+	public void Endings(){
 		string output = Play("End2", "wait 10");
 		float breathing = At(output, "clip breathing");
 		float scare = At(output, "[jumpScareTexture]");
@@ -314,7 +314,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job20_DragAnObject(){
+	public void DragAnObject(){
 		Play("Scene1", "Mouse0");
 		Assert.DoesNotContain("NullReferenceException", Then(""));
 		Then("look photo");
@@ -335,7 +335,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job21_CursorLock(){
+	public void CursorLock(){
 		Play("Scene1", "");
 		Assert.True(Screen.lockCursor);
 		Then("F3", "Y", "");
